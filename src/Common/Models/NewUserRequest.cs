@@ -1,0 +1,7 @@
+namespace MyVote.Common.Models
+{
+    public class NewUserRequest : User
+    {
+        public string Password { get; set; }
+    }
+}

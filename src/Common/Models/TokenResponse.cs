@@ -1,0 +1,7 @@
+namespace MyVote.Common.Models
+{
+    public class TokenResponse
+    {
+        public string Token { get; set; }
+    }
+}

@@ -1,0 +1,55 @@
+using GalaSoft.MvvmLight.Command;
+using MyVote.App.Helpers;
+using MyVote.App.Views;
+using MyVote.Common.Models;
+using System.Windows.Input;
+using Xamarin.Forms;
+
+namespace MyVote.App.ViewModels
+{
+    public class LoginViewModel : BaseViewModel
+    {
+        public string Email { get; set; }
+
+        public string Password { get; set; }
+
+        public ICommand LoginCommand => new RelayCommand(Login);
+
+        public ICommand RegisterCommand => new RelayCommand(Register);
+
+        private async void Login()
+        {
+            if (string.IsNullOrEmpty(Email) || string.IsNullOrEmpty(Password))
+            {
+                await Alert(Languages.LoginError);
+                return;
+            }
+
+            IsRunning = true;
+            IsEnabled = false;
+            var response = await apiService.Post<TokenResponse>(Url, "/api", "/Account/CreateToken", new TokenRequest { Username = Email, Password = Password }, null, null);
+            var main = MainViewModel.GetInstance();
+            main.Token = (TokenResponse)response.Result;
+            main.User = response.IsSuccess ? await Load<User>($"/Account/{Email}") : null;
+            IsRunning = false;
+            IsEnabled = true;
+            if (!response.IsSuccess)
+            {
+                await Alert(response.Message);
+            }
+
+            if (main.User != null)
+            {
+                main.Events = new EventsViewModel();
+                App.Navigator = new NavigationPage(new EventsPage());
+                Application.Current.MainPage = App.Navigator;
+            }
+        }
+
+        private async void Register()
+        {
+            MainViewModel.GetInstance().Register = new RegisterViewModel();
+            await App.Navigator.PushAsync(new RegisterPage());
+        }
+    }
+}

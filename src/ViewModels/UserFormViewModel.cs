@@ -1,0 +1,69 @@
+using MyVote.Common.Models;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace MyVote.App.ViewModels
+{
+    /// <summary>
+    /// The pickers that the register and the profile screens share.
+    /// </summary>
+    public class UserFormViewModel : BaseViewModel
+    {
+        private List<Country> countries;
+        private Country country;
+        private List<City> cities;
+        private City city;
+        private Gender gender;
+        private Stratum stratum;
+
+        public List<Country> Countries
+        {
+            get => countries;
+            set => Set(ref countries, value);
+        }
+
+        public Country Country
+        {
+            get => country;
+            set
+            {
+                Set(ref country, value);
+                Cities = value?.Cities;
+            }
+        }
+
+        public List<City> Cities
+        {
+            get => cities;
+            set => Set(ref cities, value);
+        }
+
+        public City City
+        {
+            get => city;
+            set => Set(ref city, value);
+        }
+
+        public List<Gender> Genders { get; } = new List<Gender> { new Gender { Id = 1, Name = "Female" }, new Gender { Id = 2, Name = "Male" } };
+
+        public Gender Gender
+        {
+            get => gender;
+            set => Set(ref gender, value);
+        }
+
+        public List<Stratum> Stratums { get; } = Enumerable.Range(1, 6).Select(i => new Stratum { Id = i, Name = $"{i}" }).ToList();
+
+        public Stratum Stratum
+        {
+            get => stratum;
+            set => Set(ref stratum, value);
+        }
+
+        protected async Task LoadCountries()
+        {
+            Countries = await Load<List<Country>>("/Countries");
+        }
+    }
+}
