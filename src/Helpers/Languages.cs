@@ -3,6 +3,7 @@ namespace MyVote.App.Helpers
     public static class Languages
     {
         public const string Accept = "Accept";
+        public const string AlreadyVote = "Your vote";
         public const string Birthdate = "Birthdate";
         public const string City = "City";
         public const string CityTitle = "City";

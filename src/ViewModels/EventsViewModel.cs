@@ -1,13 +1,12 @@
-using MyVote.Common.Models;
 using System.Collections.Generic;
 
 namespace MyVote.App.ViewModels
 {
     public class EventsViewModel : BaseViewModel
     {
-        private List<EventVote> events;
+        private List<EventItemViewModel> events;
 
-        public List<EventVote> Events
+        public List<EventItemViewModel> Events
         {
             get => events;
             set => Set(ref events, value);
@@ -20,7 +19,7 @@ namespace MyVote.App.ViewModels
 
         private async void LoadEvents()
         {
-            Events = await Load<List<EventVote>>("/Events");
+            Events = await Load<List<EventItemViewModel>>("/Events");
         }
     }
 }

@@ -16,6 +16,12 @@ namespace MyVote.App.ViewModels
 
         public EventsViewModel Events { get; set; }
 
+        public CandidatesViewModel Candidates { get; set; }
+
+        public AlreadyVoteViewModel AlreadyVote { get; set; }
+
+        public EventFinishedViewModel EventFinished { get; set; }
+
         public MainViewModel()
         {
             instance = this;

@@ -5,6 +5,7 @@ using MyVote.Common.Models;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace MyVote.Api
 {
@@ -32,6 +33,9 @@ namespace MyVote.Api
                 new EventVote { Id = 1, Name = "Mayor", Description = "Choose the mayor.", StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddDays(30) },
                 new EventVote { Id = 2, Name = "Council", Description = "Choose the council's head.", StartDate = DateTime.Today.AddDays(-30), EndDate = DateTime.Today.AddDays(-2) }
             };
+            Candidate C(int id, string name, int votes) => new Candidate { Id = id, Name = name, Proposal = $"{name} for all.", VotesCount = votes };
+            (int Event, Candidate Candidate)[] candidates = { (1, C(1, "Ana", 0)), (1, C(2, "Luis", 0)), (2, C(3, "Eva", 5)), (2, C(4, "Juan", 8)) };
+            var votes = new ConcurrentDictionary<(string, int), Candidate>();
             string User(HttpRequest request)
             {
                 var header = request.Headers.Authorization.ToString().Split(' ');
@@ -67,6 +71,32 @@ namespace MyVote.Api
                 User(request) == null ? Results.Unauthorized() : users.TryGetValue(email, out var user) ? Results.Ok(user) : Results.NotFound());
             app.MapGet("/api/Countries", () => countries);
             app.MapGet("/api/Events", (HttpRequest request) => User(request) == null ? Results.Unauthorized() : Results.Ok(events));
+            app.MapGet("/api/Events/{id}/Candidates", (int id) => candidates.Where(c => c.Event == id).Select(c => c.Candidate));
+            app.MapGet("/api/EventVote/{id}", (int id, HttpRequest request) =>
+                User(request) is string email ? Results.Ok(votes.GetValueOrDefault((email, id))) : Results.Unauthorized());
+            app.MapPost("/api/EventVote/Vote", (VoteRequest request, HttpRequest http) =>
+            {
+                var email = User(http);
+                var (id, candidate) = candidates.FirstOrDefault(c => c.Candidate.Id == request.CandidateId);
+                var eventVote = events.FirstOrDefault(e => e.Id == id && e.StartDate < DateTime.Now && e.EndDate > DateTime.Now);
+                if (email == null)
+                {
+                    return Results.Unauthorized();
+                }
+
+                if (eventVote == null)
+                {
+                    return Fail("The event is not open.");
+                }
+
+                if (!votes.TryAdd((email, id), candidate))
+                {
+                    return Fail("You already voted in this event.");
+                }
+
+                candidate.VotesCount++;
+                return Results.Ok();
+            });
             return app;
         }
     }

@@ -1,6 +1,7 @@
 using Microsoft.Extensions.Hosting;
 using MyVote.App.Helpers;
 using MyVote.App.ViewModels;
+using MyVote.App.Views;
 using MyVote.Platform;
 using System;
 using Xamarin.Forms;
@@ -59,6 +60,25 @@ namespace MyVote.Tests
             Register(email, "secret", "secret");
             Alert(Languages.UserRegistered);
             return email;
+        }
+
+        public static string LoginNewUser()
+        {
+            var email = NewUser();
+            Login(email, "secret");
+            Until(() => Screen as EventsPage);
+            return email;
+        }
+
+        public static void Open(string name)
+        {
+            Until(() => Main.Events.Events).Find(e => e.Name == name).SelectEventCommand.Execute(null);
+        }
+
+        public static void Vote(CandidateItemViewModel candidate, bool answer = true)
+        {
+            candidate.SelectCandidateCommand.Execute(null);
+            Alert($"{Languages.VoteQuestion} {candidate.Name}?", answer);
         }
 
         public static void Login(string email, string password)

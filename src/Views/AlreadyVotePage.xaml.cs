@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace MyVote.App.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class AlreadyVotePage : ContentPage
+    {
+        public AlreadyVotePage()
+        {
+            InitializeComponent();
+        }
+    }
+}

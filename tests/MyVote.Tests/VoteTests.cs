@@ -1,0 +1,60 @@
+using MyVote.App.Helpers;
+using MyVote.App.Views;
+using Xunit;
+using static MyVote.Tests.Harness;
+
+namespace MyVote.Tests
+{
+    public class VoteTests
+    {
+        [Fact]
+        public void VoteIsCountedAndReturnsToTheEvents()
+        {
+            LoginNewUser();
+            Open("Mayor");
+            var candidate = Until(() => Main.Candidates?.Candidates).Find(c => c.Name == "Luis");
+            Vote(candidate);
+            Alert(Languages.VoteRegistered);
+            Until(() => Screen as EventsPage);
+
+            LoginNewUser();
+            Open("Mayor");
+            Assert.Equal(candidate.VotesCount + 1, Until(() => Main.Candidates?.Candidates).Find(c => c.Name == "Luis").VotesCount);
+        }
+
+        [Fact]
+        public void VotedEventShowsTheChosenCandidate()
+        {
+            LoginNewUser();
+            Open("Mayor");
+            Vote(Until(() => Main.Candidates?.Candidates).Find(c => c.Name == "Ana"));
+            Alert(Languages.VoteRegistered);
+            Until(() => Screen as EventsPage);
+            Open("Mayor");
+            Until(() => Screen as AlreadyVotePage);
+            Assert.Equal("Ana", Main.AlreadyVote.Candidate.Name);
+        }
+
+        [Fact]
+        public void FinishedEventShowsMostVotesFirst()
+        {
+            LoginNewUser();
+            Open("Council");
+            Until(() => Screen as EventFinishedPage);
+            Assert.Equal(new[] { "Juan 8", "Eva 5" }, Until(() => Main.EventFinished.Candidates).ConvertAll(c => $"{c.Name} {c.VotesCountFormated}"));
+        }
+
+        [Fact]
+        public void DeclinedVoteSendsNothingAndSecondVoteIsRefused()
+        {
+            LoginNewUser();
+            Open("Mayor");
+            var candidate = Until(() => Main.Candidates?.Candidates)[0];
+            Vote(candidate, false);
+            Vote(candidate);
+            Alert(Languages.VoteRegistered);
+            Vote(candidate);
+            Alert("You already voted in this event.");
+        }
+    }
+}
