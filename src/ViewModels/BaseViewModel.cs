@@ -38,7 +38,7 @@ namespace MyVote.App.ViewModels
         protected async Task<T> Load<T>(string controller)
         {
             IsRefreshing = true;
-            var response = await apiService.Get<T>(Url, "/api", controller, "bearer", Token);
+            var response = await apiService.Send<T>(Url, "/api", controller, null, "bearer", Token);
             IsRefreshing = false;
             if (!response.IsSuccess)
             {
@@ -46,6 +46,21 @@ namespace MyVote.App.ViewModels
             }
 
             return (T)response.Result;
+        }
+
+        protected async Task<bool> Send(string controller, object request)
+        {
+            IsRunning = true;
+            IsEnabled = false;
+            var response = await apiService.Send<object>(Url, "/api", controller, request, "bearer", Token);
+            IsRunning = false;
+            IsEnabled = true;
+            if (!response.IsSuccess)
+            {
+                await Alert(response.Message);
+            }
+
+            return response.IsSuccess;
         }
 
         protected Task Alert(string message, string title = Languages.Error)

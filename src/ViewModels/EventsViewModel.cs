@@ -1,3 +1,6 @@
+using MyVote.App.Views;
+using MyVote.Common.Models;
+using System;
 using System.Collections.Generic;
 
 namespace MyVote.App.ViewModels
@@ -15,6 +18,26 @@ namespace MyVote.App.ViewModels
         public EventsViewModel()
         {
             LoadEvents();
+        }
+
+        public async void Open(EventVote eventVote)
+        {
+            var main = MainViewModel.GetInstance();
+            if (eventVote.EndDate < DateTime.Now)
+            {
+                main.EventFinished = new EventFinishedViewModel(eventVote);
+                await App.Navigator.PushAsync(new EventFinishedPage());
+            }
+            else if (await Load<Candidate>($"/EventVote/{eventVote.Id}") is Candidate candidate)
+            {
+                main.AlreadyVote = new AlreadyVoteViewModel(candidate);
+                await App.Navigator.PushAsync(new AlreadyVotePage());
+            }
+            else
+            {
+                main.Candidates = new CandidatesViewModel(eventVote);
+                await App.Navigator.PushAsync(new CandidatesPage());
+            }
         }
 
         private async void LoadEvents()

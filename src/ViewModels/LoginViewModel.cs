@@ -27,7 +27,7 @@ namespace MyVote.App.ViewModels
 
             IsRunning = true;
             IsEnabled = false;
-            var response = await apiService.Post<TokenResponse>(Url, "/api", "/Account/CreateToken", new TokenRequest { Username = Email, Password = Password }, null, null);
+            var response = await apiService.Send<TokenResponse>(Url, "/api", "/Account/CreateToken", new TokenRequest { Username = Email, Password = Password }, null, null);
             var main = MainViewModel.GetInstance();
             main.Token = (TokenResponse)response.Result;
             main.User = response.IsSuccess ? await Load<User>($"/Account/{Email}") : null;

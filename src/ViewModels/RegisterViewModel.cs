@@ -40,8 +40,6 @@ namespace MyVote.App.ViewModels
                 return;
             }
 
-            IsRunning = true;
-            IsEnabled = false;
             var request = new NewUserRequest
             {
                 UserName = Email,
@@ -55,17 +53,11 @@ namespace MyVote.App.ViewModels
                 StratumId = Stratum?.Id ?? 0,
                 Password = Password
             };
-            var response = await apiService.Post<object>(Url, "/api", "/Account", request, null, null);
-            IsRunning = false;
-            IsEnabled = true;
-            if (!response.IsSuccess)
+            if (await Send("/Account", request))
             {
-                await Alert(response.Message);
-                return;
+                await Alert(Languages.UserRegistered, Languages.Confirmation);
+                await App.Navigator.PopAsync();
             }
-
-            await Alert(Languages.UserRegistered, Languages.Confirmation);
-            await App.Navigator.PopAsync();
         }
     }
 }

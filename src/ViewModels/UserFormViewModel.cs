@@ -5,17 +5,12 @@ using System.Threading.Tasks;
 
 namespace MyVote.App.ViewModels
 {
-    /// <summary>
-    /// The pickers that the register and the profile screens share.
-    /// </summary>
     public class UserFormViewModel : BaseViewModel
     {
         private List<Country> countries;
         private Country country;
         private List<City> cities;
         private City city;
-        private Gender gender;
-        private Stratum stratum;
 
         public List<Country> Countries
         {
@@ -47,19 +42,11 @@ namespace MyVote.App.ViewModels
 
         public List<Gender> Genders { get; } = new List<Gender> { new Gender { Id = 1, Name = "Female" }, new Gender { Id = 2, Name = "Male" } };
 
-        public Gender Gender
-        {
-            get => gender;
-            set => Set(ref gender, value);
-        }
+        public Gender Gender { get; set; }
 
         public List<Stratum> Stratums { get; } = Enumerable.Range(1, 6).Select(i => new Stratum { Id = i, Name = $"{i}" }).ToList();
 
-        public Stratum Stratum
-        {
-            get => stratum;
-            set => Set(ref stratum, value);
-        }
+        public Stratum Stratum { get; set; }
 
         protected async Task LoadCountries()
         {

@@ -20,9 +20,10 @@ namespace MyVote.Api
         {
             var app = WebApplication.Create();
             app.Urls.Add(url);
-            var users = new ConcurrentDictionary<string, NewUserRequest>();
+            var users = new ConcurrentDictionary<string, User>();
             var passwords = new ConcurrentDictionary<string, string>();
             var tokens = new ConcurrentDictionary<string, string>();
+            var votes = new ConcurrentDictionary<(string, int), Candidate>();
             var countries = new[]
             {
                 new Country { Id = 1, Name = "Colombia", Cities = new List<City> { new City { Id = 1, Name = "Medellín" }, new City { Id = 2, Name = "Bogotá" } } },
@@ -31,29 +32,22 @@ namespace MyVote.Api
             var events = new[]
             {
                 new EventVote { Id = 1, Name = "Mayor", Description = "Choose the mayor.", StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddDays(30) },
-                new EventVote { Id = 2, Name = "Council", Description = "Choose the council's head.", StartDate = DateTime.Today.AddDays(-30), EndDate = DateTime.Today.AddDays(-2) }
+                new EventVote { Id = 2, Name = "Council", Description = "Choose the council.", StartDate = DateTime.Today.AddDays(-30), EndDate = DateTime.Today.AddDays(-2) }
             };
             Candidate C(int id, string name, int votes) => new Candidate { Id = id, Name = name, Proposal = $"{name} for all.", VotesCount = votes };
             (int Event, Candidate Candidate)[] candidates = { (1, C(1, "Ana", 0)), (1, C(2, "Luis", 0)), (2, C(3, "Eva", 5)), (2, C(4, "Juan", 8)) };
-            var votes = new ConcurrentDictionary<(string, int), Candidate>();
-            string User(HttpRequest request)
-            {
-                var header = request.Headers.Authorization.ToString().Split(' ');
-                return header.Length == 2 && header[0].ToLower() == "bearer" && tokens.TryGetValue(header[1], out var email) ? email : null;
-            }
-
+            string User(HttpRequest request) => tokens.GetValueOrDefault(request.Headers.Authorization.ToString().Split(' ').Last());
             IResult Fail(string message) => Results.Text(message, statusCode: 400);
 
             app.MapPost("/api/Account", (NewUserRequest request) =>
             {
-                var password = request.Password;
-                request.Password = null;
-                if (!users.TryAdd(request.UserName, request))
+                if (!passwords.TryAdd(request.UserName, request.Password))
                 {
                     return Fail($"The email {request.UserName} is already registered.");
                 }
 
-                passwords[request.UserName] = password;
+                request.Password = null;
+                users[request.UserName] = request;
                 return Results.Ok();
             });
             app.MapPost("/api/Account/CreateToken", (TokenRequest request) =>
@@ -68,7 +62,7 @@ namespace MyVote.Api
                 return Results.Ok(new TokenResponse { Token = token });
             });
             app.MapGet("/api/Account/{email}", (string email, HttpRequest request) =>
-                User(request) == null ? Results.Unauthorized() : users.TryGetValue(email, out var user) ? Results.Ok(user) : Results.NotFound());
+                User(request) == null ? Results.Unauthorized() : Results.Ok(users[email]));
             app.MapGet("/api/Countries", () => countries);
             app.MapGet("/api/Events", (HttpRequest request) => User(request) == null ? Results.Unauthorized() : Results.Ok(events));
             app.MapGet("/api/Events/{id}/Candidates", (int id) => candidates.Where(c => c.Event == id).Select(c => c.Candidate));
@@ -78,13 +72,12 @@ namespace MyVote.Api
             {
                 var email = User(http);
                 var (id, candidate) = candidates.FirstOrDefault(c => c.Candidate.Id == request.CandidateId);
-                var eventVote = events.FirstOrDefault(e => e.Id == id && e.StartDate < DateTime.Now && e.EndDate > DateTime.Now);
                 if (email == null)
                 {
                     return Results.Unauthorized();
                 }
 
-                if (eventVote == null)
+                if (!events.Any(e => e.Id == id && e.StartDate < DateTime.Now && e.EndDate > DateTime.Now))
                 {
                     return Fail("The event is not open.");
                 }

@@ -1,4 +1,4 @@
-// Stand-in for the phone's main thread: the thread that loads the app runs what is posted to it while it waits.
+// Stand-in for the phone's main thread: the thread that loaded the app runs what is posted to it.
 using System;
 using System.Collections.Concurrent;
 using System.Threading;

@@ -1,5 +1,4 @@
-// Stand-in for the phone: starts the platform stand-in and its main thread, enables the app's pages and keeps
-// the alerts and prompts they show until the user answers them (SetResult).
+// Stand-in for the phone: enables the app's pages and keeps their alerts and prompts until answered (SetResult).
 using System.Collections.Generic;
 using System.Threading;
 using Xamarin.Forms;

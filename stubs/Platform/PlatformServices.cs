@@ -1,10 +1,7 @@
 // Stand-in for the phone's Xamarin.Forms platform, a host this machine cannot run: no renderer, no native views.
 using System;
 using System.IO;
-using System.Net.Http;
 using System.Reflection;
-using System.Security.Cryptography;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
@@ -22,40 +19,28 @@ namespace MyVote.Platform
 
         public void BeginInvokeOnMainThread(Action action) => action();
 
-        public Ticker CreateTicker() => null;
+        public Ticker CreateTicker() => throw new NotSupportedException();
 
         public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
 
-        public string GetHash(string input) => GetMD5Hash(input);
+        public string GetHash(string input) => throw new NotSupportedException();
 
-        public string GetMD5Hash(string input) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(input)));
+        public string GetMD5Hash(string input) => throw new NotSupportedException();
 
         public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => 10 + 2 * (int)size;
 
         public Color GetNamedColor(string name) => Color.Default;
 
-        public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => new HttpClient().GetStreamAsync(uri, cancellationToken);
+        public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotSupportedException();
 
         public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
 
-        public void OpenUriAction(Uri uri)
-        {
-        }
+        public void OpenUriAction(Uri uri) => throw new NotSupportedException();
 
-        public void StartTimer(TimeSpan interval, Func<bool> callback)
-        {
-            Task.Run(async () =>
-            {
-                do
-                {
-                    await Task.Delay(interval);
-                }
-                while (callback());
-            });
-        }
+        public void StartTimer(TimeSpan interval, Func<bool> callback) => throw new NotSupportedException();
 
-        public void QuitApplication() => Environment.Exit(0);
+        public void QuitApplication() => throw new NotSupportedException();
 
-        public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
+        public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => throw new NotSupportedException();
     }
 }

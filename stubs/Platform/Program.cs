@@ -1,4 +1,4 @@
-// The example host: does what the phone does with the app, and prints the screen it shows.
+// The example host: loads the app as the phone does and prints the screen it shows.
 using System;
 using Xamarin.Forms;
 
@@ -9,18 +9,16 @@ namespace MyVote.Platform
         public static void Main()
         {
             Phone.Init();
-            var app = Phone.Load(new App.App());
-            var page = ((NavigationPage)app.MainPage).CurrentPage;
-            Console.WriteLine($"== {page.Title} ==");
-            Print(page);
+            Print(Phone.Load(new App.App()).MainPage);
         }
 
         private static void Print(Element element)
         {
             var text = element switch
             {
+                Page page => page.Title,
                 Label label => label.Text,
-                Entry entry => $"[{entry.Text ?? entry.Placeholder}]",
+                Entry entry => $"[{entry.Placeholder}]",
                 Button button => $"<{button.Text}>",
                 _ => null
             };

@@ -38,36 +38,39 @@ namespace MyVote.Tests
             alert.SetResult(answer);
         }
 
-        public static RegisterViewModel Register(string email, string password, string confirm)
+        public static void Register(string email, string confirm)
         {
             Main.Login.RegisterCommand.Execute(null);
             var register = Main.Register;
-            Until(() => register.Countries);
             register.Email = email;
             register.FirstName = "Ana";
-            register.Country = register.Countries[0];
+            register.Country = Until(() => register.Countries)[0];
             register.City = register.Cities[1];
-            register.Password = password;
+            register.Password = "secret";
             register.Confirm = confirm;
             register.RegisterCommand.Execute(null);
-            return register;
         }
 
         public static string NewUser()
         {
             Phone.Load(new App.App());
             var email = $"{Guid.NewGuid():N}@mail.com";
-            Register(email, "secret", "secret");
+            Register(email, "secret");
             Alert(Languages.UserRegistered);
             return email;
         }
 
-        public static string LoginNewUser()
+        public static void Login(string email, string password)
         {
-            var email = NewUser();
-            Login(email, "secret");
+            Main.Login.Email = email;
+            Main.Login.Password = password;
+            Main.Login.LoginCommand.Execute(null);
+        }
+
+        public static void LoginNewUser()
+        {
+            Login(NewUser(), "secret");
             Until(() => Screen as EventsPage);
-            return email;
         }
 
         public static void Open(string name)
@@ -79,13 +82,10 @@ namespace MyVote.Tests
         {
             candidate.SelectCandidateCommand.Execute(null);
             Alert($"{Languages.VoteQuestion} {candidate.Name}?", answer);
-        }
-
-        public static void Login(string email, string password)
-        {
-            Main.Login.Email = email;
-            Main.Login.Password = password;
-            Main.Login.LoginCommand.Execute(null);
+            if (answer)
+            {
+                Alert(Languages.VoteRegistered);
+            }
         }
     }
 }

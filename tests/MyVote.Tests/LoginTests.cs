@@ -22,11 +22,11 @@ namespace MyVote.Tests
         public void RefusedRegisterAndLoginSayWhy()
         {
             var email = NewUser();
-            Register("new" + email, "secret", "other");
+            Register("new" + email, "other");
             Alert(Languages.ConfirmError);
             Login("new" + email, "secret");
             Alert("Wrong email or password.");
-            Register(email, "secret", "secret");
+            Register(email, "secret");
             Alert($"The email {email} is already registered.");
             Login(email, "");
             Alert(Languages.LoginError);

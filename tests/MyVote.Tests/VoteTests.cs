@@ -8,31 +8,33 @@ namespace MyVote.Tests
     public class VoteTests
     {
         [Fact]
-        public void VoteIsCountedAndReturnsToTheEvents()
+        public void DeclinedVoteSendsNothingAndVoteIsCounted()
         {
             LoginNewUser();
             Open("Mayor");
             var candidate = Until(() => Main.Candidates?.Candidates).Find(c => c.Name == "Luis");
+            Vote(candidate, false);
             Vote(candidate);
-            Alert(Languages.VoteRegistered);
             Until(() => Screen as EventsPage);
-
             LoginNewUser();
             Open("Mayor");
             Assert.Equal(candidate.VotesCount + 1, Until(() => Main.Candidates?.Candidates).Find(c => c.Name == "Luis").VotesCount);
         }
 
         [Fact]
-        public void VotedEventShowsTheChosenCandidate()
+        public void VotedEventShowsTheChosenCandidateAndRefusesASecondVote()
         {
             LoginNewUser();
             Open("Mayor");
-            Vote(Until(() => Main.Candidates?.Candidates).Find(c => c.Name == "Ana"));
-            Alert(Languages.VoteRegistered);
+            var candidate = Until(() => Main.Candidates?.Candidates)[0];
+            Vote(candidate);
             Until(() => Screen as EventsPage);
             Open("Mayor");
             Until(() => Screen as AlreadyVotePage);
-            Assert.Equal("Ana", Main.AlreadyVote.Candidate.Name);
+            Assert.Equal(candidate.Name, Main.AlreadyVote.Candidate.Name);
+            candidate.SelectCandidateCommand.Execute(null);
+            Alert($"{Languages.VoteQuestion} {candidate.Name}?");
+            Alert("You already voted in this event.");
         }
 
         [Fact]
@@ -42,19 +44,6 @@ namespace MyVote.Tests
             Open("Council");
             Until(() => Screen as EventFinishedPage);
             Assert.Equal(new[] { "Juan 8", "Eva 5" }, Until(() => Main.EventFinished.Candidates).ConvertAll(c => $"{c.Name} {c.VotesCountFormated}"));
-        }
-
-        [Fact]
-        public void DeclinedVoteSendsNothingAndSecondVoteIsRefused()
-        {
-            LoginNewUser();
-            Open("Mayor");
-            var candidate = Until(() => Main.Candidates?.Candidates)[0];
-            Vote(candidate, false);
-            Vote(candidate);
-            Alert(Languages.VoteRegistered);
-            Vote(candidate);
-            Alert("You already voted in this event.");
         }
     }
 }

@@ -12,24 +12,17 @@ namespace MyVote.Common.Services
     {
         private static readonly HttpClient client = new HttpClient();
 
-        public Task<Response> Get<T>(string url, string prefix, string controller, string tokenType, string accessToken)
-        {
-            return Send<T>(HttpMethod.Get, url + prefix + controller, null, tokenType, accessToken);
-        }
-
-        public Task<Response> Post<T>(string url, string prefix, string controller, object request, string tokenType, string accessToken)
-        {
-            return Send<T>(HttpMethod.Post, url + prefix + controller, request, tokenType, accessToken);
-        }
-
         public Task<Response> Vote(string url, string prefix, string controller, VoteRequest request, string tokenType, string accessToken)
         {
-            return Post<object>(url, prefix, controller, request, tokenType, accessToken);
+            return Send<object>(url, prefix, controller, request, tokenType, accessToken);
         }
 
-        private async Task<Response> Send<T>(HttpMethod method, string uri, object request, string tokenType, string accessToken)
+        /// <summary>
+        /// Posts the request, or gets when there is none.
+        /// </summary>
+        public async Task<Response> Send<T>(string url, string prefix, string controller, object request, string tokenType, string accessToken)
         {
-            var message = new HttpRequestMessage(method, uri);
+            var message = new HttpRequestMessage(request == null ? HttpMethod.Get : HttpMethod.Post, url + prefix + controller);
             if (request != null)
             {
                 message.Content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
