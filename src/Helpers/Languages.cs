@@ -12,6 +12,7 @@ namespace MyVote.App.Helpers
         public const string ConfirmPasswordPlaceHolder = "Password again";
         public const string Confirmation = "Confirmation";
         public const string Country = "Country";
+        public const string CurrentPassword = "Current password";
         public const string CountryTitle = "Country";
         public const string Email = "Email";
         public const string EmailPlaceHolder = "Your email";
@@ -28,12 +29,16 @@ namespace MyVote.App.Helpers
         public const string LoginError = "Enter an email and a password.";
         public const string ModifyPassword = "Modify password";
         public const string ModifyUser = "Modify user";
+        public const string NameError = "Enter your first and last name.";
+        public const string NewPassword = "New password";
         public const string No = "No";
         public const string Occupation = "Occupation";
         public const string OccupationPlaceHolder = "Your occupation";
         public const string Password = "Password";
+        public const string PasswordModified = "Password modified.";
         public const string PasswordPlaceHolder = "Your password";
         public const string Phone = "Phone";
+        public const string ProfileSaved = "Profile saved.";
         public const string PhonePlaceHolder = "Your phone";
         public const string Register = "Register";
         public const string Save = "Save";

@@ -24,8 +24,8 @@ namespace MyVote.App.ViewModels
 
         private async void LoadCandidates()
         {
-            var list = await Load<List<CandidateItemViewModel>>($"/Events/{EventVote.Id}/Candidates");
-            Candidates = list?.OrderByDescending(c => c.VotesCount).ToList();
+            var response = await Send<List<CandidateItemViewModel>>($"/Events/{EventVote.Id}/Candidates");
+            Candidates = ((List<CandidateItemViewModel>)response.Result)?.OrderByDescending(c => c.VotesCount).ToList();
         }
     }
 }

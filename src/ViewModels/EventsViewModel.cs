@@ -1,7 +1,9 @@
+using GalaSoft.MvvmLight.Command;
 using MyVote.App.Views;
 using MyVote.Common.Models;
 using System;
 using System.Collections.Generic;
+using System.Windows.Input;
 
 namespace MyVote.App.ViewModels
 {
@@ -14,6 +16,8 @@ namespace MyVote.App.ViewModels
             get => events;
             set => Set(ref events, value);
         }
+
+        public ICommand ModifyUserCommand => new RelayCommand(ModifyUser);
 
         public EventsViewModel()
         {
@@ -28,7 +32,7 @@ namespace MyVote.App.ViewModels
                 main.EventFinished = new EventFinishedViewModel(eventVote);
                 await App.Navigator.PushAsync(new EventFinishedPage());
             }
-            else if (await Load<Candidate>($"/EventVote/{eventVote.Id}") is Candidate candidate)
+            else if ((await Send<Candidate>($"/EventVote/{eventVote.Id}")).Result is Candidate candidate)
             {
                 main.AlreadyVote = new AlreadyVoteViewModel(candidate);
                 await App.Navigator.PushAsync(new AlreadyVotePage());
@@ -40,9 +44,15 @@ namespace MyVote.App.ViewModels
             }
         }
 
+        private async void ModifyUser()
+        {
+            MainViewModel.GetInstance().Profile = new ProfileViewModel();
+            await App.Navigator.PushAsync(new ProfilePage());
+        }
+
         private async void LoadEvents()
         {
-            Events = await Load<List<EventItemViewModel>>("/Events");
+            Events = (List<EventItemViewModel>)(await Send<List<EventItemViewModel>>("/Events")).Result;
         }
     }
 }

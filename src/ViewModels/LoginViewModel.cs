@@ -25,19 +25,9 @@ namespace MyVote.App.ViewModels
                 return;
             }
 
-            IsRunning = true;
-            IsEnabled = false;
-            var response = await apiService.Send<TokenResponse>(Url, "/api", "/Account/CreateToken", new TokenRequest { Username = Email, Password = Password }, null, null);
             var main = MainViewModel.GetInstance();
-            main.Token = (TokenResponse)response.Result;
-            main.User = response.IsSuccess ? await Load<User>($"/Account/{Email}") : null;
-            IsRunning = false;
-            IsEnabled = true;
-            if (!response.IsSuccess)
-            {
-                await Alert(response.Message);
-            }
-
+            main.Token = (TokenResponse)(await Send<TokenResponse>("/Account/CreateToken", new TokenRequest { Username = Email, Password = Password })).Result;
+            main.User = main.Token == null ? null : (User)(await Send<User>($"/Account/{Email}")).Result;
             if (main.User != null)
             {
                 main.Events = new EventsViewModel();

@@ -22,6 +22,8 @@ namespace MyVote.App.ViewModels
 
         public EventFinishedViewModel EventFinished { get; set; }
 
+        public ProfileViewModel Profile { get; set; }
+
         public MainViewModel()
         {
             instance = this;

@@ -28,7 +28,7 @@ namespace MyVote.App.ViewModels
 
         public RegisterViewModel()
         {
-            _ = LoadCountries();
+            LoadCountries(0);
         }
 
         private async void Register()
@@ -53,7 +53,7 @@ namespace MyVote.App.ViewModels
                 StratumId = Stratum?.Id ?? 0,
                 Password = Password
             };
-            if (await Send("/Account", request))
+            if ((await Send<object>("/Account", request)).IsSuccess)
             {
                 await Alert(Languages.UserRegistered, Languages.Confirmation);
                 await App.Navigator.PopAsync();

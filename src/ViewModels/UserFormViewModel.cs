@@ -1,7 +1,6 @@
 using MyVote.Common.Models;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 
 namespace MyVote.App.ViewModels
 {
@@ -48,9 +47,11 @@ namespace MyVote.App.ViewModels
 
         public Stratum Stratum { get; set; }
 
-        protected async Task LoadCountries()
+        protected async void LoadCountries(int cityId)
         {
-            Countries = await Load<List<Country>>("/Countries");
+            Countries = (List<Country>)(await Send<List<Country>>("/Countries")).Result;
+            Country = Countries?.FirstOrDefault(c => c.Cities.Any(city => city.Id == cityId));
+            City = Cities?.FirstOrDefault(c => c.Id == cityId);
         }
     }
 }

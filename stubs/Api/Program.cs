@@ -36,59 +36,43 @@ namespace MyVote.Api
             };
             Candidate C(int id, string name, int votes) => new Candidate { Id = id, Name = name, Proposal = $"{name} for all.", VotesCount = votes };
             (int Event, Candidate Candidate)[] candidates = { (1, C(1, "Ana", 0)), (1, C(2, "Luis", 0)), (2, C(3, "Eva", 5)), (2, C(4, "Juan", 8)) };
-            string User(HttpRequest request) => tokens.GetValueOrDefault(request.Headers.Authorization.ToString().Split(' ').Last());
+            string User(HttpRequest request) => tokens.GetValueOrDefault(request.Headers.Authorization.ToString().Split(' ').Last()) ?? "";
             IResult Fail(string message) => Results.Text(message, statusCode: 400);
 
-            app.MapPost("/api/Account", (NewUserRequest request) =>
+            app.MapPost("/api/Account", (NewUserRequest user) =>
             {
-                if (!passwords.TryAdd(request.UserName, request.Password))
+                if (!passwords.TryAdd(user.UserName, user.Password))
                 {
-                    return Fail($"The email {request.UserName} is already registered.");
+                    return Fail($"The email {user.UserName} is already registered.");
                 }
 
-                request.Password = null;
-                users[request.UserName] = request;
+                user.Password = null;
+                users[user.UserName] = user;
                 return Results.Ok();
             });
             app.MapPost("/api/Account/CreateToken", (TokenRequest request) =>
             {
-                if (!passwords.TryGetValue(request.Username, out var password) || password != request.Password)
-                {
-                    return Fail("Wrong email or password.");
-                }
-
                 var token = Guid.NewGuid().ToString("N");
-                tokens[token] = request.Username;
-                return Results.Ok(new TokenResponse { Token = token });
+                return passwords.TryGetValue(request.Username, out var password) && password == request.Password && tokens.TryAdd(token, request.Username)
+                    ? Results.Ok(new TokenResponse { Token = token }) : Fail("Wrong email or password.");
             });
-            app.MapGet("/api/Account/{email}", (string email, HttpRequest request) =>
-                User(request) == null ? Results.Unauthorized() : Results.Ok(users[email]));
+            app.MapGet("/api/Account/{email}", (string email) => users[email]);
+            app.MapPost("/api/Account/Update", (User user, HttpRequest request) =>
+                User(request) is "" ? Results.Unauthorized() : Results.Ok(users[user.UserName = User(request)] = user));
+            app.MapPost("/api/Account/ChangePassword", (ChangePasswordRequest change, HttpRequest request) =>
+                passwords.TryUpdate(User(request), change.NewPassword, change.OldPassword) ? Results.Ok() : Fail("Wrong current password."));
             app.MapGet("/api/Countries", () => countries);
-            app.MapGet("/api/Events", (HttpRequest request) => User(request) == null ? Results.Unauthorized() : Results.Ok(events));
+            app.MapGet("/api/Events", () => events);
             app.MapGet("/api/Events/{id}/Candidates", (int id) => candidates.Where(c => c.Event == id).Select(c => c.Candidate));
-            app.MapGet("/api/EventVote/{id}", (int id, HttpRequest request) =>
-                User(request) is string email ? Results.Ok(votes.GetValueOrDefault((email, id))) : Results.Unauthorized());
+            app.MapGet("/api/EventVote/{id}", (int id, HttpRequest request) => votes.GetValueOrDefault((User(request), id)));
             app.MapPost("/api/EventVote/Vote", (VoteRequest request, HttpRequest http) =>
             {
                 var email = User(http);
                 var (id, candidate) = candidates.FirstOrDefault(c => c.Candidate.Id == request.CandidateId);
-                if (email == null)
-                {
-                    return Results.Unauthorized();
-                }
-
-                if (!events.Any(e => e.Id == id && e.StartDate < DateTime.Now && e.EndDate > DateTime.Now))
-                {
-                    return Fail("The event is not open.");
-                }
-
-                if (!votes.TryAdd((email, id), candidate))
-                {
-                    return Fail("You already voted in this event.");
-                }
-
-                candidate.VotesCount++;
-                return Results.Ok();
+                return email == "" ? Results.Unauthorized()
+                    : !events.Any(e => e.Id == id && e.StartDate < DateTime.Now && e.EndDate > DateTime.Now) ? Fail("The event is not open.")
+                    : !votes.TryAdd((email, id), candidate) ? Fail("You already voted in this event.")
+                    : Results.Ok(++candidate.VotesCount);
             });
             return app;
         }

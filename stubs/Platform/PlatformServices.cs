@@ -9,7 +9,7 @@ using Xamarin.Forms.Internals;
 
 namespace MyVote.Platform
 {
-    public class PlatformServices : IPlatformServices
+    public class PlatformServices : IPlatformServices, ISystemResourcesProvider
     {
         public bool IsInvokeRequired => false;
 
@@ -40,6 +40,8 @@ namespace MyVote.Platform
         public void StartTimer(TimeSpan interval, Func<bool> callback) => throw new NotSupportedException();
 
         public void QuitApplication() => throw new NotSupportedException();
+
+        public IResourceDictionary GetSystemResources() => new ResourceDictionary();
 
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => throw new NotSupportedException();
     }

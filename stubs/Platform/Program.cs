@@ -9,24 +9,21 @@ namespace MyVote.Platform
         public static void Main()
         {
             Phone.Init();
-            Print(Phone.Load(new App.App()).MainPage);
+            var app = new App.App();
+            Phone.Load(app);
+            Print(app.MainPage);
         }
 
         private static void Print(Element element)
         {
-            var text = element switch
+            Console.WriteLine(element switch
             {
                 Page page => page.Title,
                 Label label => label.Text,
-                Entry entry => $"[{entry.Placeholder}]",
                 Button button => $"<{button.Text}>",
+                InputView input => $"[{input.Placeholder}]",
                 _ => null
-            };
-            if (text != null)
-            {
-                Console.WriteLine(text);
-            }
-
+            });
             foreach (var child in ((IElementController)element).LogicalChildren)
             {
                 Print(child);

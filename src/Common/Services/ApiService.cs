@@ -17,9 +17,7 @@ namespace MyVote.Common.Services
             return Send<object>(url, prefix, controller, request, tokenType, accessToken);
         }
 
-        /// <summary>
-        /// Posts the request, or gets when there is none.
-        /// </summary>
+        // Posts the request, or gets when there is none.
         public async Task<Response> Send<T>(string url, string prefix, string controller, object request, string tokenType, string accessToken)
         {
             var message = new HttpRequestMessage(request == null ? HttpMethod.Get : HttpMethod.Post, url + prefix + controller);
