@@ -26,10 +26,10 @@ namespace MyVote.App.Helpers
         public const string LastName = "Last name";
         public const string LastNamePlaceHolder = "Your last name";
         public const string Login = "Login";
-        public const string LoginError = "Enter an email and a password.";
+        public const string LoginError = "Enter email and password.";
         public const string ModifyPassword = "Modify password";
         public const string ModifyUser = "Modify user";
-        public const string NameError = "Enter your first and last name.";
+        public const string NameError = "Enter your names.";
         public const string NewPassword = "New password";
         public const string No = "No";
         public const string Occupation = "Occupation";

@@ -31,13 +31,16 @@ namespace MyVote.App.ViewModels
             {
                 main.EventFinished = new EventFinishedViewModel(eventVote);
                 await App.Navigator.PushAsync(new EventFinishedPage());
+                return;
             }
-            else if ((await Send<Candidate>($"/EventVote/{eventVote.Id}")).Result is Candidate candidate)
+
+            var response = await Send<Candidate>($"/EventVote/{eventVote.Id}");
+            if (response.Result is Candidate candidate)
             {
                 main.AlreadyVote = new AlreadyVoteViewModel(candidate);
                 await App.Navigator.PushAsync(new AlreadyVotePage());
             }
-            else
+            else if (response.IsSuccess)
             {
                 main.Candidates = new CandidatesViewModel(eventVote);
                 await App.Navigator.PushAsync(new CandidatesPage());

@@ -31,8 +31,8 @@ namespace MyVote.Api
             };
             var events = new[]
             {
-                new EventVote { Id = 1, Name = "Mayor", Description = "Choose the mayor.", StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddDays(30) },
-                new EventVote { Id = 2, Name = "Council", Description = "Choose the council.", StartDate = DateTime.Today.AddDays(-30), EndDate = DateTime.Today.AddDays(-2) }
+                new EventVote { Id = 1, Name = "Mayor", Description = "City mayor", StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddDays(30) },
+                new EventVote { Id = 2, Name = "Council", Description = "City council", StartDate = DateTime.Today.AddDays(-30), EndDate = DateTime.Today.AddDays(-2) }
             };
             Candidate C(int id, string name, int votes) => new Candidate { Id = id, Name = name, Proposal = $"{name} for all.", VotesCount = votes };
             (int Event, Candidate Candidate)[] candidates = { (1, C(1, "Ana", 0)), (1, C(2, "Luis", 0)), (2, C(3, "Eva", 5)), (2, C(4, "Juan", 8)) };

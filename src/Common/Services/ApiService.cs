@@ -20,19 +20,19 @@ namespace MyVote.Common.Services
         // Posts the request, or gets when there is none.
         public async Task<Response> Send<T>(string url, string prefix, string controller, object request, string tokenType, string accessToken)
         {
-            var message = new HttpRequestMessage(request == null ? HttpMethod.Get : HttpMethod.Post, url + prefix + controller);
-            if (request != null)
-            {
-                message.Content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-            }
-
-            if (accessToken != null)
-            {
-                message.Headers.Authorization = new AuthenticationHeaderValue(tokenType, accessToken);
-            }
-
             try
             {
+                var message = new HttpRequestMessage(request == null ? HttpMethod.Get : HttpMethod.Post, url + prefix + controller);
+                if (request != null)
+                {
+                    message.Content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
+                }
+
+                if (accessToken != null)
+                {
+                    message.Headers.Authorization = new AuthenticationHeaderValue(tokenType, accessToken);
+                }
+
                 var response = await client.SendAsync(message);
                 var answer = await response.Content.ReadAsStringAsync();
                 return response.IsSuccessStatusCode
