@@ -9,7 +9,7 @@ namespace MyVote.App.ViewModels
 {
     public class BaseViewModel : ViewModelBase
     {
-        protected ApiService apiService = new ApiService();
+        private ApiService apiService = new ApiService();
         private bool isRunning;
 
         public bool IsRunning

@@ -31,9 +31,7 @@ namespace MyVote.App.ViewModels
                 return;
             }
 
-            User.CityId = City?.Id ?? 0;
-            User.GenderId = Gender?.Id ?? 0;
-            User.StratumId = Stratum?.Id ?? 0;
+            Fill(User);
             if ((await Send<object>("/Account/Update", User)).IsSuccess)
             {
                 MainViewModel.GetInstance().User = User;

@@ -48,11 +48,9 @@ namespace MyVote.App.ViewModels
                 Occupation = Occupation,
                 Birthdate = Birthdate,
                 PhoneNumber = Phone,
-                CityId = City?.Id ?? 0,
-                GenderId = Gender?.Id ?? 0,
-                StratumId = Stratum?.Id ?? 0,
                 Password = Password
             };
+            Fill(request);
             if ((await Send<object>("/Account", request)).IsSuccess)
             {
                 await Alert(Languages.UserRegistered, Languages.Confirmation);

@@ -53,5 +53,12 @@ namespace MyVote.App.ViewModels
             Country = Countries?.FirstOrDefault(c => c.Cities.Any(city => city.Id == cityId));
             City = Cities?.FirstOrDefault(c => c.Id == cityId);
         }
+
+        protected void Fill(User user)
+        {
+            user.CityId = City?.Id ?? 0;
+            user.GenderId = Gender?.Id ?? 0;
+            user.StratumId = Stratum?.Id ?? 0;
+        }
     }
 }
